@@ -628,7 +628,7 @@ public class Drag : MonoBehaviour {
 			}
 		}
 
-		// Only Indication1 to Indication3 are hidden here. At count 4 the hint is left as it is.
+		// The hint of the current step, Indication1 to Indication4, is hidden here.
 		if (Application.loadedLevel == 4) {
 			if (gameObject.transform.name == "Machine") {
 				iTween.Resume (gameObject);
@@ -643,6 +643,9 @@ public class Drag : MonoBehaviour {
 				}
 				else if (GameManager.Instance.count == 3) {
 					GameObject.Find ("Indication3").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+				}
+				else if (GameManager.Instance.count == 4) {
+					GameObject.Find ("Indication4").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 				}
 			}
 		}	
