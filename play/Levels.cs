@@ -59,12 +59,7 @@ public static class Levels
 		Target ("rect1", 0, 0.5f, 4.6f, 4);
 		for (int i = 1; i <= 12; i++)
 			Sprite ("pipe" + i, 8, -2.6f, 0.8f, 0.8f, 2 + i);
-		Button ("NextBtn", 5, -3, scene, "NextBtn");
-		Sound ("PickUpSound");
-		Sound ("DropSound");
-		Sound ("GreatSound");
-		Particles ("taskParticle");
-		Ads ();
+		DragLevelEnd (scene);
 	}
 
 	static void NutsLevel ()
@@ -77,14 +72,9 @@ public static class Levels
 			Target ("rect" + (i + 1), nuts [i, 0], nuts [i, 1], 1.2f, 1.2f);
 		}
 		Sprite ("Machine", 9, 3, 1, 1, 3);
-		Button ("NextBtn", 5, -3, scene, "NextBtn");
 		Sound ("weldingSound");
 		Particles ("Flare");
-		Sound ("PickUpSound");
-		Sound ("DropSound");
-		Sound ("GreatSound");
-		Particles ("taskParticle");
-		Ads ();
+		DragLevelEnd (scene);
 	}
 
 	static void AssemblyLevel ()
@@ -96,12 +86,7 @@ public static class Levels
 		string[] parts = { "handle", "Seat", "Ftyre", "Btyre", "Fmudguard", "Bmudguard", "Rod", "Bseat", "Light1", "Light2", "Gear", "Paddle1", "Paddle2" };
 		foreach (string part in parts)
 			Sprite (part, 8, -2.6f, 0.8f, 0.8f, 4);
-		Button ("NextBtn", 5, -3, scene, "NextBtn");
-		Sound ("PickUpSound");
-		Sound ("DropSound");
-		Sound ("GreatSound");
-		Particles ("taskParticle");
-		Ads ();
+		DragLevelEnd (scene);
 	}
 
 	static void PackingLevel ()
@@ -121,6 +106,20 @@ public static class Levels
 		Button ("Replaybtn", -9, -1, scene, "Replaybtn");
 		Sound ("PickUpSound");
 		Sound ("DropSound");
+		Particles ("taskParticle");
+		Ads ();
+	}
+
+	/// <summary>
+	/// What the dragging levels 3 to 5 share: Next, the pick-up, drop and success sounds, the
+	/// success particles and the ads.
+	/// </summary>
+	static void DragLevelEnd (GameObject scene)
+	{
+		Button ("NextBtn", 5, -3, scene, "NextBtn");
+		Sound ("PickUpSound");
+		Sound ("DropSound");
+		Sound ("GreatSound");
 		Particles ("taskParticle");
 		Ads ();
 	}
