@@ -11,7 +11,12 @@ public static class Program
 	public static void Main (string[] args)
 	{
 		Levels.Install ();
-		Engine.Open (args.Length > 0 ? int.Parse (args [0]) : 0);
+		int level = 0;
+		if (args.Length > 0 && !(int.TryParse (args [0], out level) && Engine.Levels.ContainsKey (level))) {
+			Console.Error.WriteLine ("usage: play [LEVEL], LEVEL 0 to 6");
+			Environment.Exit (2);
+		}
+		Engine.Open (level);
 		string line;
 		while ((line = Console.ReadLine ()) != null)
 			Command (line);
