@@ -8,6 +8,8 @@ using UnityEngine;
 
 public static class Program
 {
+	const string Usage = "usage: down X Y | move X Y | up | wait S | look";
+
 	public static void Main (string[] args)
 	{
 		Levels.Install ();
@@ -33,7 +35,7 @@ public static class Program
 		float[] numbers = words.Skip (1).Select (w => float.TryParse (w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).ToArray ();
 		int needed = words [0] == "down" || words [0] == "move" ? 2 : words [0] == "wait" ? 1 : 0;
 		if (numbers.Length < needed || numbers.Take (needed).Any (float.IsNaN)) {
-			Console.WriteLine ("usage: down X Y | move X Y | up | wait S | look");
+			Console.WriteLine (Usage);
 			return;
 		}
 		switch (words [0]) {
@@ -53,7 +55,7 @@ public static class Program
 			Look ();
 			break;
 		default:
-			Console.WriteLine ("usage: down X Y | move X Y | up | wait S | look");
+			Console.WriteLine (Usage);
 			break;
 		}
 	}

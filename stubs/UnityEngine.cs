@@ -401,8 +401,9 @@ namespace UnityEngine
 		{
 			if (pressed) {
 				Vector3 point = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				held = objects.Where (o => o.GetComponent<BoxCollider2D> () != null && o.GetComponent<Renderer> () != null && Holds (o.GetComponent<Renderer> ().bounds, point))
-					.OrderBy (o => o.GetComponent<Renderer> ().sortingOrder).LastOrDefault ();
+				held = objects.Where (o => o.GetComponent<BoxCollider2D> () != null).Select (o => o.GetComponent<Renderer> ())
+					.Where (r => r != null && Holds (r.bounds, point))
+					.OrderBy (r => r.sortingOrder).Select (r => r.gameObject).LastOrDefault ();
 				Notify (held, "OnMouseDown");
 			} else if (released) {
 				Notify (held, "OnMouseUp");
