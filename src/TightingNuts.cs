@@ -56,7 +56,7 @@ public class TightingNuts : MonoBehaviour {
 		yield return new WaitForSeconds (5f);
 		GameObject.Find ("weldingSound").GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("Flare").GetComponent<ParticleSystem> ().Stop ();
-		iTween.MoveTo (GameObject.Find ("Machine"), iTween.Hash ("x", 3.09f, "y", 1.33f, "time", 1.5f, "easeType", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find ("Machine"), iTween.Hash ("x", 3.09f, "y", 1.77f, "time", 1.5f, "easeType", iTween.EaseType.linear));
 		yield return new WaitForSeconds (1.5f);
 		// Drag is added again after each weld, so it is assumed to be removed once the machine is
 		// dropped; otherwise the components pile up.
