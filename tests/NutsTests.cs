@@ -17,7 +17,6 @@ public class NutsTests
 			Assert.True (Session.Playing ("Flare"));
 			game.Wait (i == 4 ? 11 : 8.5f);
 			Assert.False (Session.Playing ("weldingSound"));
-			Session.Near (1.77f, Session.At ("Machine").y);
 		}
 	}
 
