@@ -39,7 +39,7 @@ sealed class Session : IDisposable
 	/// </summary>
 	public void Click (string name)
 	{
-		Vector3 p = GameObject.Find (name).transform.position;
+		Vector3 p = At (name);
 		Do ("down " + Pixels (p.x, p.y));
 		Do ("up");
 	}
@@ -49,7 +49,7 @@ sealed class Session : IDisposable
 	/// </summary>
 	public void Drag (string name, float x, float y)
 	{
-		Vector3 p = GameObject.Find (name).transform.position;
+		Vector3 p = At (name);
 		Do ("down " + Pixels (p.x, p.y));
 		Do ("move " + Pixels (x, y));
 		Do ("up");
@@ -57,7 +57,7 @@ sealed class Session : IDisposable
 
 	static string Pixels (float x, float y)
 	{
-		return string.Format (CultureInfo.InvariantCulture, "{0} {1}", 640 + 100 * x, 360 + 100 * y);
+		return string.Format (CultureInfo.InvariantCulture, "{0} {1}", Engine.ScreenWidth / 2 + Engine.PixelsPerUnit * x, Engine.ScreenHeight / 2 + Engine.PixelsPerUnit * y);
 	}
 
 	public static Vector3 At (string name)
