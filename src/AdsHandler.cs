@@ -14,7 +14,7 @@ public class AdsHandler : MonoBehaviour
     void OnDisable(){
         Singleton<AdMobAds>.Instance.DestroyBanner ();
     }
-    public static void ShowInterstatialAd()
+    public static void ShowInterstitialAd()
     {
         Singleton<AdMobAds>.Instance.ShowInterstitial ();    
     }

@@ -243,6 +243,6 @@ public class AssemblyScript : MonoBehaviour {
 	void NextBtn () {
 		// Scene indices follow the build order. Index 6 is the packing scene here.
 		Application.LoadLevel (6);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 }

@@ -65,12 +65,12 @@ public class Ending : MonoBehaviour {
 
 	void Homebtn () {
 		Application.LoadLevel (0);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 
 	void Replaybtn () {
 		// Index 1 is the same scene btnPlay loads, so Replay starts over exactly like Play.
 		Application.LoadLevel (1);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 }

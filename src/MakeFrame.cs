@@ -186,6 +186,6 @@ public class MakeFrame : MonoBehaviour {
 	/// </summary>
 	void NextBtn(){
 		Application.LoadLevel (4);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 }

@@ -112,6 +112,6 @@ public class RodCutting : MonoBehaviour {
 	}
 	void NextBtn(){
 		Application.LoadLevel (3);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 }

@@ -113,6 +113,6 @@ public class TightingNuts : MonoBehaviour {
 	}
 	void NextBtn(){
 		Application.LoadLevel (5);
-		AdsHandler.ShowInterstatialAd ();
+		AdsHandler.ShowInterstitialAd ();
 	}
 }

@@ -52,7 +52,7 @@ public class RodCuttingTests
 			Assert.Contains ("HandleInterstitialLoaded event received", game.Output);
 
 			Singleton<AdMobAds>.Instance.DestroyInterstitial ();
-			AdsHandler.ShowInterstatialAd ();
+			AdsHandler.ShowInterstitialAd ();
 			Assert.Contains ("Interstitial is not ready yet", game.Output);
 			Assert.DoesNotContain ("HandleInterstitialOpened", game.Output);
 		}
