@@ -43,11 +43,11 @@ public class Ending : MonoBehaviour {
 	
 	public void Packing () {
 
-		// This starts coRouitne1 by its string name, so the spelling must match the method.
-		StartCoroutine ("coRouitne1");
+		// This starts coroutine1 by its string name, so the spelling must match the method.
+		StartCoroutine ("coroutine1");
 	}
 
-	IEnumerator coRouitne1 () {
+	IEnumerator coroutine1 () {
 	
 		iTween.MoveTo (GameObject.Find ("Cycle"), iTween.Hash ("x", 2.07f, "y", .45f, "time", 3f, "islocal", true, "easeType", iTween.EaseType.linear));
 
