@@ -15,7 +15,6 @@ public class iTween : MonoBehaviour
 
 	enum Kind { Move, MoveBy, Rotate, Scale }
 
-	static readonly List<iTween> running = new List<iTween> ();
 	static readonly string[] axisKeys = { "x", "y", "z" };
 
 	Kind kind;
@@ -62,8 +61,7 @@ public class iTween : MonoBehaviour
 
 	static List<iTween> On (GameObject target)
 	{
-		running.RemoveAll (tween => tween == null);
-		return running.Where (tween => tween.gameObject == target).ToList ();
+		return target.components.OfType<iTween> ().Where (tween => !Engine.doomed.Contains (tween)).ToList ();
 	}
 
 	static void Launch (GameObject target, Hashtable args, Kind kind, bool reverse)
@@ -90,7 +88,6 @@ public class iTween : MonoBehaviour
 		tween.loop = args.ContainsKey ("looptype") ? (LoopType)args ["looptype"] : LoopType.none;
 		tween.onComplete = args ["oncomplete"] as string;
 		tween.onCompleteTarget = args ["oncompletetarget"] as GameObject ?? target;
-		running.Add (tween);
 		if (reverse)
 			tween.Apply (0);
 	}
@@ -120,7 +117,6 @@ public class iTween : MonoBehaviour
 	void Finish ()
 	{
 		paused = true;
-		running.Remove (this);
 		Destroy (this);
 	}
 
